@@ -15,7 +15,7 @@ namespace Example
             {
                 Id = 1001,
                 Title = "Team news",
-                Type = new ChatTypeSupergroup(),
+                Type = new ChatTypeSupergroup { IsChannel = true },
                 Photo = new ChatPhotoInfo { Small = new File { Id = 5, Local = new LocalFile { Path = "photos/team.jpg" } } }
             });
             Console.WriteLine($"Chat {chat.ChatId} '{chat.Title}', channel: {chat.IsChannel}, photo {chat.Photo.ID} at {chat.Photo.LocalPath}");

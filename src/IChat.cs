@@ -23,8 +23,8 @@ namespace TelegramWrapper.Model
 
             iChat.ChatId = chat.Id;
             iChat.Title  = chat.Title;
-            // Only supergroups count as channels here; basic groups and private chats give false.
-            iChat.IsChannel = chat.Type.GetType() == typeof(ChatTypeSupergroup);
+            // Only channel supergroups count as channels; other groups and private chats give false.
+            iChat.IsChannel = chat.Type is ChatTypeSupergroup supergroup && supergroup.IsChannel;
             // Photo is never null: a chat without a photo still gets an empty IPhoto.
             iChat.Photo     = IPhoto.FromFile(chat.Photo?.Small);
             return iChat;

@@ -23,7 +23,7 @@ namespace TelegramWrapper.Model
             {
                 ChatId         = chat.ChatId,
                 Title          = chat.Title,
-                IsChannel      = chat.Type.GetType() == typeof(ChatTypeSupergroup),
+                IsChannel      = chat.Type is ChatTypeSupergroup supergroup && supergroup.IsChannel,
                 Photo          = IPhoto.FromFile(chat.Photo?.Small),
                 InvitationLink = invitationLink,
             };

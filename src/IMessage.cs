@@ -11,8 +11,7 @@ namespace TelegramWrapper.Model
         public int  Date { get; set; }
         public int  EditDate { get; set; }
         /// <summary>
-        /// Relies on PhotoID being -1 for text, for photos with no sizes, and for other content;
-        /// other content leaves it 0, which reads as a picture.
+        /// Relies on PhotoID being -1 for text, for photos with no sizes, and for other content.
         /// </summary>
         public bool HasPicture => PhotoID != -1;
         /// <summary>
@@ -54,6 +53,8 @@ namespace TelegramWrapper.Model
                 // The last one usually has the best quality
                 iMessage.PhotoID = messagePhoto.Photo?.Sizes?.LastOrDefault()?.Photo?.Id ?? -1;
             }
+            else
+                iMessage.PhotoID = -1;
 
             iMessage.Id = message.Id;
             iMessage.ReplyToMsgID   = message.ReplyToMessageId;

@@ -23,6 +23,7 @@ namespace Telegram.Td.Api
 
     public class ChatTypeSupergroup : ChatType
     {
+        public bool IsChannel { get; set; }
     }
 
     public class Chat

@@ -36,9 +36,9 @@ namespace TelegramWrapper.Tests
         }
 
         [Fact]
-        public void FromChat_CopiesChatAndFlagsOnlySupergroups()
+        public void FromChat_CopiesChatAndFlagsOnlyChannels()
         {
-            IChat chat = IChat.FromChat(new Chat { Id = 7, Title = "News", Type = new ChatTypeSupergroup(), Photo = SmallPhoto(3, "/p.jpg") });
+            IChat chat = IChat.FromChat(new Chat { Id = 7, Title = "News", Type = new ChatTypeSupergroup { IsChannel = true }, Photo = SmallPhoto(3, "/p.jpg") });
             Assert.Equal(7, chat.ChatId);
             Assert.Equal("News", chat.Title);
             Assert.True(chat.IsChannel);
@@ -51,6 +51,8 @@ namespace TelegramWrapper.Tests
             Assert.Equal(0, group.Photo.ID);
             Assert.Null(group.Photo.LocalPath);
 
+            Assert.False(IChat.FromChat(new Chat { Type = new ChatTypeSupergroup() }).IsChannel);
+
             IChat empty = IChat.FromChat(null);
             Assert.Equal(0, empty.ChatId);
             Assert.Null(empty.Title);
@@ -60,7 +62,7 @@ namespace TelegramWrapper.Tests
         public void FromChatInviteLink_CopiesChatAndLinkLeavingRatingsZero()
         {
             IChatLink link = IChatLink.FromChatInviteLink(
-                new ChatInviteLinkInfo { ChatId = 5, Title = "Club", Type = new ChatTypeSupergroup(), Photo = SmallPhoto(4, "/c.jpg") },
+                new ChatInviteLinkInfo { ChatId = 5, Title = "Club", Type = new ChatTypeSupergroup { IsChannel = true }, Photo = SmallPhoto(4, "/c.jpg") },
                 "invite-link");
             Assert.Equal(5, link.ChatId);
             Assert.Equal("Club", link.Title);
@@ -71,6 +73,8 @@ namespace TelegramWrapper.Tests
             Assert.Equal(0f, link.GlobalRating);
             Assert.Equal(0, link.UserRating);
             Assert.Equal(0, link.RatingCount);
+
+            Assert.False(IChatLink.FromChatInviteLink(new ChatInviteLinkInfo { Type = new ChatTypeSupergroup() }, "group-link").IsChannel);
         }
 
         [Fact]
@@ -119,7 +123,8 @@ namespace TelegramWrapper.Tests
 
             IMessage other = IMessage.FromMessage(new Message { Content = new MessageContent() });
             Assert.Null(other.Message);
-            Assert.Equal(0, other.PhotoID);
+            Assert.Equal(-1, other.PhotoID);
+            Assert.False(other.HasPicture);
 
             Assert.Null(IMessage.FromMessage(null));
         }
