@@ -66,20 +66,20 @@ namespace TelegramWrapper.Model
             // and the array may be empty.
             if (message.ReplyMarkup is ReplyMarkupInlineKeyboard replyMarkup)
             {
-                List<ReplyButtonTypeCallback> lb = new List<ReplyButtonTypeCallback>();
+                List<ReplyButtonTypeCallback> buttons = new List<ReplyButtonTypeCallback>();
 
                 // Each button carries the message id so a press can be sent back for the right
                 // message.
-                foreach (var Line in replyMarkup.Rows)
-                foreach (var Button in Line)
-                    if (Button.Type is InlineKeyboardButtonTypeCallback callback)
-                        lb.Add(new ReplyButtonTypeCallback
+                foreach (var row in replyMarkup.Rows)
+                foreach (var button in row)
+                    if (button.Type is InlineKeyboardButtonTypeCallback callback)
+                        buttons.Add(new ReplyButtonTypeCallback
                         {
                             Data        = callback.Data,
-                            ReplyMarkup = Button.Text,
+                            ReplyMarkup = button.Text,
                             MessageID   = message.Id
                         });
-                iMessage.ReplyMarkup = lb.ToArray();
+                iMessage.ReplyMarkup = buttons.ToArray();
             }
             return iMessage;
         }
@@ -98,18 +98,18 @@ namespace TelegramWrapper.Model
             // ReplyMarkup stays null when the edit carries no inline keyboard.
             if (updateMessageEdited.ReplyMarkup is ReplyMarkupInlineKeyboard replyMarkup)
             {
-                List<ReplyButtonTypeCallback> lb = new List<ReplyButtonTypeCallback>();
+                List<ReplyButtonTypeCallback> buttons = new List<ReplyButtonTypeCallback>();
 
-                foreach (var Line in replyMarkup.Rows)
-                    foreach (var Button in Line)
-                        if (Button.Type is InlineKeyboardButtonTypeCallback callback)
-                            lb.Add(new ReplyButtonTypeCallback
+                foreach (var row in replyMarkup.Rows)
+                    foreach (var button in row)
+                        if (button.Type is InlineKeyboardButtonTypeCallback callback)
+                            buttons.Add(new ReplyButtonTypeCallback
                             {
                                 Data        = callback.Data,
-                                ReplyMarkup = Button.Text,
+                                ReplyMarkup = button.Text,
                                 MessageID   = updateMessageEdited.MessageId
                             });
-                iMessage.ReplyMarkup = lb.ToArray();
+                iMessage.ReplyMarkup = buttons.ToArray();
             }
 
             return iMessage;
